@@ -100,7 +100,7 @@ namespace Install
             AuthorName = "ElvoZa";
 			ThisPackVersion = "6.11";
             CopyrightYear = "2024";
-			WebUpdateFile = "https://www.elvoza.example/versions.txt";
+			WebUpdateFile = Environment.GetEnvironmentVariable("WEB_UPDATE_FILE") ?? "https://www.elvoza.example/versions.txt";
 			ThisApplication = "4";
 			DonateURL = "https://www.paypal.me/ElvoZa/5.50usd";
 			MsgLabel.Text = AuthorName + " Plugin Pack" + "\nversion " + ThisPackVersion + "\n\nCopyright © " + CopyrightYear + "\nall rights reserved.\n\nFor Paint.NET v5.0+";
@@ -401,6 +401,7 @@ namespace Install
                 // Installation starts from the Shown event, once the message loop is running.
                 this.WindowState = FormWindowState.Minimized; // no more window messages
                 this.Shown += new System.EventHandler(this.InstallButton_Click); // install right away
+                this.Shown += new System.EventHandler(this.Form_CloseOnStart); // then end the run
             }
             else
             {
