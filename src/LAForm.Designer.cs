@@ -65,7 +65,7 @@ namespace Install
             this.MinimizeBox = false;
             this.Name = "LAForm";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "License Agreement";
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -7,7 +7,7 @@ dotnet build tests/Install.Tests/Install.Tests.csproj -nologo -v q
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 scratch=$(mktemp -d)
 mkdir -p "$scratch/home"
-MONO_IOMAP=all MONO_REGISTRY_PATH="$scratch/registry" HOME="$scratch/home" xvfb-run -a \
+MONO_IOMAP=all MONO_REGISTRY_PATH="$scratch/registry" HOME="$scratch/home" TMPDIR="$scratch" xvfb-run -a \
   mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/Install.Tests/bin/Debug/net48/Install.Tests.dll -noshadow | tee "$scratch/out"
 # The summary as a plain closing line: N passed, N failed.
