@@ -114,7 +114,7 @@ namespace Install.Tests
 			return (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 		}
 
-		// Runs a quick-select link's handler, as a click on it does.
+		// Runs a link's click handler, as a click on the link does.
 		protected static void Click(Form1 form, string handler)
 		{
 			typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
