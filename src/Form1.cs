@@ -776,7 +776,7 @@ namespace Install
             {
                 // Palettes always go under the Documents folder, whatever pdndir is. That is why
                 // they are allowed above even when no Paint.NET folder is known.
-                DestDir = PaletteDirectory();
+                DestDir = PaletteDirectory() + "\\";
             }
             else
             if (group.ToLowerInvariant().StartsWith("shapes"))

@@ -31,9 +31,12 @@ namespace Install.Tests
 		{
 			Directory.CreateDirectory(Effects());
 			Installed(Effects("Alpha2Gray.dll"));
+			Directory.CreateDirectory(Palettes());
+			Installed(Palettes("Small.txt"));
 			Form1 form = ReadyToInstall();
 			Click(form, "SelectAllLink_LinkClicked");
 			Item(form, "Alpha2Gray.dll").Checked = false;
+			Item(form, "Small.txt").Checked = false;
 			Answer("OK");
 
 			Get<Button>(form, "InstallButton").PerformClick();
@@ -44,6 +47,7 @@ namespace Install.Tests
 			Assert.True(File.Exists(Shapes("1Club.xaml")));
 			Assert.True(File.Exists(Palettes("Rainbow.txt")));
 			Assert.False(File.Exists(Effects("Alpha2Gray.dll")));
+			Assert.False(File.Exists(Palettes("Small.txt")));
 			Assert.Single(Seen);
 			Assert.Contains("Installation complete.", Seen[0]);
 		}
