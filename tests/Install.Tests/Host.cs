@@ -23,7 +23,8 @@ namespace Install.Tests
 		protected readonly string AppFiles = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "paint.net App Files");
 		protected readonly string UpdateFile;
 
-		// The text of every modal window answered, in order; "unexpected" after one with no answer left.
+		// The text of every modal window answered, in order; "unexpected" after one with no answer left
+		// or none of its buttons named.
 		protected readonly List<string> Seen = new List<string>();
 
 		readonly Queue<string> answers = new Queue<string>();
@@ -161,6 +162,7 @@ namespace Install.Tests
 					f.Close();
 					continue;
 				}
+				bool pressed = false;
 				foreach (string text in answers.Dequeue().Split('+'))
 				{
 					foreach (Control c in new ArrayList(f.Controls))
@@ -176,8 +178,14 @@ namespace Install.Tests
 						else
 						{
 							((Button)c).PerformClick();
+							pressed = true;
 						}
 					}
+				}
+				if (!pressed)
+				{
+					Seen.Add("unexpected");
+					f.Close();
 				}
 			}
 		}
