@@ -696,8 +696,8 @@ namespace Install
 
             foreach (Process p in prs)
             {
-                // ProcessName carries no ".exe", and the comparison is exact and case-sensitive.
-                if (p.ProcessName.Equals("paintdotnet")) PdnRunning = true;
+                // ProcessName carries no ".exe", and its case is not fixed, so it is compared without case.
+                if (p.ProcessName.Equals("paintdotnet", StringComparison.OrdinalIgnoreCase)) PdnRunning = true;
             }
 
             return PdnRunning;

@@ -91,7 +91,7 @@ namespace Install.Tests
 		[Fact]
 		public void WhileTheEditorRunsInstallWaitsAndCancelInstallsNothing()
 		{
-			string editor = Path.Combine(Editor, "paintdotnet");
+			string editor = Path.Combine(Editor, "PaintDotNet");
 			File.Copy("/bin/sleep", editor);
 			Process running = Process.Start(editor, "60");
 			try
