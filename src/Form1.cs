@@ -593,8 +593,9 @@ namespace Install
                     {
                         System.Diagnostics.Process.Start(updateUri.AbsoluteUri);
                     }
-                    // A Yes always closes the installer, whether or not an address was opened.
-                    this.Close();
+                    // A Yes always closes the installer, whether or not an address was opened. This
+                    // runs inside the constructor, so the close waits for the Shown event.
+                    this.Shown += new System.EventHandler(this.Form_CloseOnStart);
                 }
             }
         }

@@ -55,7 +55,7 @@ namespace Install.Tests
 		}
 
 		[Fact]
-		public void UpdateFileWithAnotherVersionOffersTheDownload()
+		public void UpdateFileWithAnotherVersionOffersTheDownloadAndYesCloses()
 		{
 			File.WriteAllText(UpdateFile, File.ReadAllText(Path.Combine(Bin, "versions.txt")));
 			Answer("No");
@@ -64,6 +64,16 @@ namespace Install.Tests
 
 			Assert.Single(Seen);
 			Assert.Contains("Would you like to download v6.12?", Seen[0]);
+
+			// Yes closes the installer once it is shown; the address here is no web address, so
+			// nothing is opened.
+			File.WriteAllText(UpdateFile, "4;6.12;www.elvoza.example/download\n");
+			Answer("Yes");
+			Form1 form = Start();
+			Run(form);
+
+			Assert.Equal(2, Seen.Count);
+			Assert.True(form.IsDisposed);
 		}
 
 		[Fact]
