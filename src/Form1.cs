@@ -636,6 +636,7 @@ namespace Install
 				
 			   // An empty TARGETDIR value is reported every time, not just once.
 			   string tdir = (string)rk.GetValue("TARGETDIR", "");
+			   rk.Close();
 			   if (tdir == "")	{
 				   MessageBox.Show(errmsg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				   return "";
