@@ -156,14 +156,8 @@ namespace Install.Tests
 				}
 				answered.Add(f);
 				Seen.Add(DialogText(f));
-				if (answers.Count == 0)
-				{
-					Seen.Add("unexpected");
-					f.Close();
-					continue;
-				}
 				bool pressed = false;
-				foreach (string text in answers.Dequeue().Split('+'))
+				foreach (string text in answers.Count > 0 ? answers.Dequeue().Split('+') : new string[0])
 				{
 					foreach (Control c in new ArrayList(f.Controls))
 					{
