@@ -317,8 +317,7 @@ namespace Install
             {
                 do
                 {
-                    string err;
-                    err ="";
+                    string err = "";
                     // Store installs skip the version check entirely, so PdnDir stays empty. The
                     // do/while(true) exists only so Retry can run the lookup again.
                     if (store) break;
@@ -331,7 +330,6 @@ namespace Install
                     }
                     else
                     {
-                        string test = PdnVersion(PdnDir).ToString();
                         // PdnVersion returns 0.0 when the executable is missing, so a folder
                         // without it fails this check.
                         if (MinimumVersion > PdnVersion(PdnDir))
@@ -342,8 +340,7 @@ namespace Install
 
                     if (err != string.Empty)
                     {
-                        DialogResult dlgResult;
-                        dlgResult = MessageBox.Show(err, "Error", MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Error);
+                        DialogResult dlgResult = MessageBox.Show(err, "Error", MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Error);
 
                         if (dlgResult == DialogResult.Ignore)
                         {
@@ -740,9 +737,9 @@ namespace Install
 			{
 				// The match on the second file ignores case, and every pair naming it is
 				// installed, so one plugin can pull in several dependents.
-				if (Pair[1].ToString().Equals(ResourceName, StringComparison.OrdinalIgnoreCase))
+				if (Pair[1].Equals(ResourceName, StringComparison.OrdinalIgnoreCase))
 				{
-					this.InstallFile(Pair[0].ToString(), DestPath);
+					this.InstallFile(Pair[0], DestPath);
 				}
 			}
 		}
@@ -811,8 +808,6 @@ namespace Install
 			// file.
 			bool warning_all = this.SilentInstall;
 			bool warning_result = this.SilentInstall;
-
-            Assembly a = Assembly.GetExecutingAssembly();
 
             string pdndir = PdnDirectory(store);
 
@@ -946,7 +941,7 @@ namespace Install
 					lb.Location = new Point(5, pb.Height + 10);
 					lb.Width = 450;
 					lb.Text = "";
-					lb.Font = new System.Drawing.Font("Arial", (float)8);
+					lb.Font = new System.Drawing.Font("Arial", 8F);
 
 					pg.Controls.Add(pb);
 					pg.Controls.Add(lb);
