@@ -28,12 +28,12 @@ namespace Install
         /// </summary>
         private void InitializeComponent()
         {
-            this.label1 = new System.Windows.Forms.Label();
+            this.SelectItemsLabel = new System.Windows.Forms.Label();
             this.CancelButton = new System.Windows.Forms.Button();
             this.InstallButton = new System.Windows.Forms.Button();
             this.MsgLabel = new System.Windows.Forms.Label();
             this.checkBox1 = new System.Windows.Forms.CheckBox();
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
+            this.LicenseLink = new System.Windows.Forms.LinkLabel();
             this.DonateButton = new System.Windows.Forms.Button();
             this.AuthorPicture = new System.Windows.Forms.PictureBox();
             this.QuickLabel = new System.Windows.Forms.Label();
@@ -49,14 +49,14 @@ namespace Install
             ((System.ComponentModel.ISupportInitialize)(this.AuthorPicture)).BeginInit();
             this.SuspendLayout();
             // 
-            // label1
+            // SelectItemsLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(142, 13);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(108, 13);
-            this.label1.TabIndex = 14;
-            this.label1.Text = "Select items to install:";
+            this.SelectItemsLabel.AutoSize = true;
+            this.SelectItemsLabel.Location = new System.Drawing.Point(142, 13);
+            this.SelectItemsLabel.Name = "SelectItemsLabel";
+            this.SelectItemsLabel.Size = new System.Drawing.Size(108, 13);
+            this.SelectItemsLabel.TabIndex = 14;
+            this.SelectItemsLabel.Text = "Select items to install:";
             // 
             // CancelButton
             // 
@@ -68,7 +68,7 @@ namespace Install
             this.CancelButton.TabIndex = 4;
             this.CancelButton.Text = "Cancel";
             this.CancelButton.UseVisualStyleBackColor = true;
-            this.CancelButton.Click += new System.EventHandler(this.button1_Click);
+            this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);
             // 
             // InstallButton
             // 
@@ -102,16 +102,16 @@ namespace Install
             this.checkBox1.UseVisualStyleBackColor = true;
             this.checkBox1.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
             // 
-            // linkLabel1
+            // LicenseLink
             // 
-            this.linkLabel1.AutoSize = true;
-            this.linkLabel1.Location = new System.Drawing.Point(230, 411);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new System.Drawing.Size(93, 13);
-            this.linkLabel1.TabIndex = 2;
-            this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = "license agreement";
-            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.LicenseLink.AutoSize = true;
+            this.LicenseLink.Location = new System.Drawing.Point(230, 411);
+            this.LicenseLink.Name = "LicenseLink";
+            this.LicenseLink.Size = new System.Drawing.Size(93, 13);
+            this.LicenseLink.TabIndex = 2;
+            this.LicenseLink.TabStop = true;
+            this.LicenseLink.Text = "license agreement";
+            this.LicenseLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LicenseLink_LinkClicked);
             // 
             // DonateButton
             // 
@@ -121,7 +121,7 @@ namespace Install
             this.DonateButton.TabIndex = 5;
             this.DonateButton.Text = "Donate";
             this.DonateButton.UseVisualStyleBackColor = true;
-            this.DonateButton.Click += new System.EventHandler(this.button2_Click);
+            this.DonateButton.Click += new System.EventHandler(this.DonateButton_Click);
             // 
             // AuthorPicture
             // 
@@ -277,11 +277,11 @@ namespace Install
             this.Controls.Add(this.QuickLabel);
             this.Controls.Add(this.AuthorPicture);
             this.Controls.Add(this.DonateButton);
-            this.Controls.Add(this.linkLabel1);
+            this.Controls.Add(this.LicenseLink);
             this.Controls.Add(this.checkBox1);
             this.Controls.Add(this.MsgLabel);
             this.Controls.Add(this.CancelButton);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.SelectItemsLabel);
             this.Controls.Add(this.EverythingButton);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -297,12 +297,12 @@ namespace Install
 
         #endregion
 
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label SelectItemsLabel;
         private System.Windows.Forms.Button CancelButton;
         private System.Windows.Forms.Button InstallButton;
         private System.Windows.Forms.Label MsgLabel;
         private System.Windows.Forms.CheckBox checkBox1;
-        private System.Windows.Forms.LinkLabel linkLabel1;
+        private System.Windows.Forms.LinkLabel LicenseLink;
         private System.Windows.Forms.Button DonateButton;
         private System.Windows.Forms.PictureBox AuthorPicture;
         private System.Windows.Forms.Label QuickLabel;

@@ -483,13 +483,13 @@ namespace Install
             }
         }
 
-		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		private void LicenseLink_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			LAForm f = new LAForm(AuthorName, CopyrightYear);
 			f.ShowDialog();
 		}
    
-		private void button1_Click(object sender, System.EventArgs e)
+		private void CancelButton_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
 		}
@@ -501,7 +501,7 @@ namespace Install
             EverythingButton.Visible = checkBox1.Checked;
         }
 
-		private void button2_Click(object sender, System.EventArgs e)
+		private void DonateButton_Click(object sender, System.EventArgs e)
 		{                  
             System.Diagnostics.Process.Start(DonateURL);
 		}

@@ -33,7 +33,7 @@ namespace Install.Tests
 			Assert.True(Get<Button>(form, "EverythingButton").Visible);
 
 			Answer("OK");
-			Click(form, "linkLabel1_LinkClicked");
+			Click(form, "LicenseLink_LinkClicked");
 			Assert.Single(Seen);
 			Assert.Contains("Copyright © 2024 ElvoZa", Seen[0]);
 		}
